@@ -1,18 +1,11 @@
-// Stand-in for the ASCOM Library, which no package registry here serves: only what Program calls.
+// Stand-in for the ASCOM Library: only what Program calls.
 using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-namespace ASCOM.Common
-{
-	public enum DeviceTypes { Telescope }
-}
-
-namespace ASCOM.Common.Interfaces
-{
-	public enum LogLevel { Information }
-}
+namespace ASCOM.Common { public enum DeviceTypes { Telescope } }
+namespace ASCOM.Common.Interfaces { public enum LogLevel { Information } }
 
 namespace ASCOM.Tools
 {

@@ -16,4 +16,8 @@ public class ProgramTests
 	[Fact]
 	public void UnknownProgIdIsLogged() =>
 		Assert.Contains("Failed to get type from ProgId: No.Such.Telescope", Run("No.Such.Telescope"));
+
+	[Fact]
+	public void StubTelescopeGivesTenReadingsThenRelease() =>
+		Assert.Matches(@"Driver connected OK\s+PC UTC time: .*\s+(Telescope UTC is .*\s+){10}Disconnecting driver\s+Releasing driver", Run("Stub.Telescope"));
 }
