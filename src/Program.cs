@@ -34,26 +34,28 @@ namespace UtcTester10
 
 					// UTCDate is read only after Connected is set true.
 					device.Connected = true;
-					Log($"Driver connected OK");
+					try {
+						Log($"Driver connected OK");
 
-					Log($"PC UTC time: {DateTime.UtcNow:yyyy-MM-dd:HH:mm:ss.fff}");
+						Log($"PC UTC time: {DateTime.UtcNow:yyyy-MM-dd:HH:mm:ss.fff}");
 
-					for (int i = 0; i < 10; i++) {
-						// Each pass reads the driver's time twice: once for the formatted value
-						// and again for the second, separately read value.
-						DateTime utc = device.UTCDate;
-						Log(string.Format("Telescope UTC is {0:yyyy-MM-dd HH:mm:ss.fff}, {1}", utc, device.UTCDate));
+						for (int i = 0; i < 10; i++) {
+							// Each pass reads the driver's time twice: once for the formatted value
+							// and again for the second, separately read value.
+							DateTime utc = device.UTCDate;
+							Log(string.Format("Telescope UTC is {0:yyyy-MM-dd HH:mm:ss.fff}, {1}", utc, device.UTCDate));
 
-						Thread.Sleep(1000);
+							Thread.Sleep(1000);
+						}
+					} finally {
+						Log($"Disconnecting driver");
+						device.Connected = false;
+
+						Log($"Releasing driver");
+						// Release happens after disconnecting, while the key wait keeps the process
+						// alive.
+						Marshal.ReleaseComObject(device);
 					}
-
-					Log($"Disconnecting driver");
-					device.Connected = false;
-
-					Log($"Releasing driver");
-					// Release happens after disconnecting, while the key wait keeps the process
-					// alive.
-					Marshal.ReleaseComObject(device);
 
 					Log($"Press any key to exit");
 					Console.ReadKey();
