@@ -26,7 +26,7 @@ namespace UtcTester10
 					// GetTypeFromProgID returns null when the ProgId is not registered.
 					if (comType == null) throw new Exception($"Failed to get type from ProgId: {progId}");
 
-					Log($"Got type: {comType?.Name}, creating instance...");
+					Log($"Got type: {comType.Name}, creating instance...");
 
 					dynamic device = Activator.CreateInstance(comType);
 					Log($"Driver created OK");
